@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Subnautica.API.Enums;
 using Subnautica.API.Features;
 using Subnautica.Multiplayer.Core;
-using Subnautica.Multiplayer.Core.Type.EnumTypes;
+using static Subnautica.Multiplayer.Core.Type.EnumTypes;
 
 namespace Subnautica.Multiplayer {
 	public partial class FirstScreen : Form {

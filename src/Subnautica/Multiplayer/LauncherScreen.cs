@@ -4,7 +4,7 @@ using Subnautica.API.Extensions;
 using Subnautica.API.Features;
 using Subnautica.API.Features.Helper;
 using Subnautica.Multiplayer.Core;
-using Subnautica.Multiplayer.Core.Type.EnumTypes;
+using static Subnautica.Multiplayer.Core.Type.EnumTypes;
 using Subnautica.Multiplayer.Platforms;
 using System;
 using System.Collections.Concurrent;
