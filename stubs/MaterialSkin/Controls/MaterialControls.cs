@@ -7,6 +7,11 @@ namespace MaterialSkin.Controls
 {
     public class MaterialDivider : Control
     {
+        public MaterialDivider()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public int Depth { get; set; }
         public MouseState MouseState { get; set; }
     }
