@@ -4,8 +4,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Subnautica.API.Features;
 using Xunit;
 
@@ -30,10 +32,26 @@ namespace Subnautica.Tests
             Environment.SetEnvironmentVariable("LAUNCHER_API_URL", Server.Address);
             Settings.LauncherVersion = "1.0.0";
             Settings.Api = null;
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Valve\Steam", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Epic Games\EpicGamesLauncher", false);
+        }
+
+        /// <summary>
+        /// Lays out the Steam client in the test's folder with the registry values it leaves.
+        /// </summary>
+        protected void SetSteam(bool running)
+        {
+            string steam = Path.Combine(Data, "Steam");
+            Directory.CreateDirectory(steam);
+            File.WriteAllText(Path.Combine(steam, "steam.exe"), "steam");
+            File.WriteAllText(Path.Combine(steam, "steamclient.dll"), "steamclient");
+            Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Valve\Steam", "InstallPath", steam);
+            Registry.SetValue(@"HKEY_CURRENT_USER\SOFTWARE\Valve\Steam\ActiveProcess", "ActiveUser", running ? 1 : 0);
         }
 
         private static LauncherServer.LauncherServer StartServer()
         {
+            Directory.CreateDirectory(Environment.GetEnvironmentVariable("HOME"));
             string netsh = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "netsh");
             Environment.SetEnvironmentVariable("PATH", netsh + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             var server = new LauncherServer.LauncherServer(FreePort());
@@ -58,6 +76,51 @@ namespace Subnautica.Tests
             Directory.CreateDirectory(Paths.GetLauncherLanguagePath());
             Assert.True(ZeroLanguage.LoadLanguage("en"));
             Assert.Equal(default, Tools.CheckLauncherVersion(true));
+        }
+    }
+
+    /// <summary>
+    /// A listener on 127.0.0.1 that gives every request the same answer and counts them.
+    /// </summary>
+    public sealed class FixedAnswerServer : IDisposable
+    {
+        private readonly HttpListener Listener = new HttpListener();
+
+        public string Address { get; } = $"http://127.0.0.1:{LauncherTest.FreePort()}/";
+
+        public string Answer { get; set; } = "";
+
+        public int Requests;
+
+        public FixedAnswerServer()
+        {
+            Listener.Prefixes.Add(Address);
+            Listener.Start();
+            new Thread(() =>
+            {
+                while (Listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = Listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+
+                    Interlocked.Increment(ref Requests);
+                    byte[] body = Encoding.UTF8.GetBytes(Answer);
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            Listener.Close();
         }
     }
 
