@@ -14,10 +14,9 @@ namespace Subnautica.Tests
         {
             var first = Ui.Run(() => { var form = new FirstScreen(); form.Show(); return form; });
 
-            Ui.WaitFor(() => Application.OpenForms.OfType<LauncherScreen>().Any(q => q.Visible));
+            Ui.WaitFor(() => !first.Visible);
             var main = Ui.Run(() => Application.OpenForms.OfType<LauncherScreen>().Last());
-
-            Assert.False(Ui.Run(() => first.Visible));
+            Assert.True(Ui.Run(() => main.Visible));
             Assert.True(Directory.Exists(Paths.GetGamePluginsPath()));
             Assert.True(Directory.Exists(Paths.GetLauncherGameCorePath()));
             Assert.True(File.Exists(Paths.GetLauncherLanguagePath("en.json")));
