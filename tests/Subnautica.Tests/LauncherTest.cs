@@ -19,11 +19,16 @@ namespace Subnautica.Tests
     /// A test's surroundings: an application-data folder of its own, the server stand-in on
     /// 127.0.0.1 and the netsh stand-in first on PATH.
     /// </summary>
-    public abstract class LauncherTest
+    public abstract class LauncherTest : IDisposable
     {
         protected static readonly LauncherServer.LauncherServer Server = StartServer();
 
         protected string Data { get; }
+
+        /// <summary>
+        /// Set once the UI thread runs; tests that use no window leave it unstarted.
+        /// </summary>
+        public static bool IsUiStarted { get; set; }
 
         protected LauncherTest()
         {
@@ -32,8 +37,33 @@ namespace Subnautica.Tests
             Environment.SetEnvironmentVariable("LAUNCHER_API_URL", Server.Address);
             Settings.LauncherVersion = "1.0.0";
             Settings.Api = null;
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Valve\Steam", false);
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Epic Games\EpicGamesLauncher", false);
+            foreach (string key in new[] { @"SOFTWARE\Valve\Steam", @"SOFTWARE\Epic Games\EpicGamesLauncher" })
+            {
+                // Mono's registry throws for a key whose folder is gone even when told not to.
+                if (Registry.LocalMachine.OpenSubKey(key) != null)
+                {
+                    Registry.LocalMachine.DeleteSubKeyTree(key);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hides the test's windows, which can't be closed: closing the launcher's kills the process.
+        /// </summary>
+        public void Dispose()
+        {
+            if (!IsUiStarted)
+            {
+                return;
+            }
+
+            Ui.Run(() =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(q => q.TopLevel).ToList())
+                {
+                    form.Hide();
+                }
+            });
         }
 
         /// <summary>
@@ -134,17 +164,35 @@ namespace Subnautica.Tests
         private static Form StartHost()
         {
             Form host = null;
+            Exception failure = null;
             var ready = new ManualResetEventSlim();
             var thread = new Thread(() =>
             {
-                host = new Form();
-                IntPtr handle = host.Handle;
+                try
+                {
+                    host = new Form();
+                    IntPtr handle = host.Handle;
+                    // Mono's drawing fails now and then on a window that another thread just
+                    // changed; such an error is printed, not left to end the test run.
+                    Application.ThreadException += (sender, e) => Console.Error.WriteLine(e.Exception);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+
                 ready.Set();
                 Application.Run();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             ready.Wait();
+            if (failure != null)
+            {
+                throw new InvalidOperationException("The UI thread did not start.", failure);
+            }
+
+            LauncherTest.IsUiStarted = true;
             return host;
         }
 
@@ -183,16 +231,46 @@ namespace Subnautica.Tests
         }
 
         /// <summary>
-        /// Waits for a message box, closes it and gives its title and text as "title: text".
+        /// Waits for a message box, closes it on its own thread and gives its title and text as
+        /// "title: text".
         /// </summary>
         public static string CloseMessageBox()
         {
+            // The box draws on its own thread; polling it from here leaves the UI thread quiet.
             Form box = null;
-            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(q => q.GetType().Name == "MessageBoxForm")) != null);
-            string text = Field<string>(box, "msgbox_text");
-            string title = box.Text;
-            box.Invoke(new Action(box.Close));
-            return $"{title}: {text}";
+            var end = DateTime.Now.AddSeconds(60);
+            while ((box = OpenForms().FirstOrDefault(q => q.GetType().Name == "MessageBoxForm")) == null && DateTime.Now < end)
+            {
+                Thread.Sleep(100);
+            }
+
+            string message = (string)box.Invoke(new Func<string>(() =>
+            {
+                string text = $"{box.Text}: {Field<string>(box, "msgbox_text")}";
+                box.Close();
+                return text;
+            }));
+            while (OpenForms().Contains(box))
+            {
+                Thread.Sleep(100);
+            }
+
+            return message;
+        }
+
+        /// <summary>
+        /// The open forms; a message box's thread may change the list while it is read.
+        /// </summary>
+        private static Form[] OpenForms()
+        {
+            try
+            {
+                return Application.OpenForms.Cast<Form>().ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+                return new Form[0];
+            }
         }
     }
 }

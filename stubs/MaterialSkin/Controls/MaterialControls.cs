@@ -33,6 +33,20 @@ namespace MaterialSkin.Controls
         public bool AutoResize { get; set; }
         public int Depth { get; set; }
         public MouseState MouseState { get; set; }
+
+        /// <summary>
+        /// The forms set an owner-drawn mode, so the box draws its own items.
+        /// </summary>
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+            {
+                TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), Font, e.Bounds, Color.Black, TextFormatFlags.VerticalCenter);
+            }
+
+            base.OnDrawItem(e);
+        }
     }
 
     public class MaterialSingleLineTextField : TextBox
