@@ -123,14 +123,22 @@ namespace Subnautica.Tests
             Assert.True(FileDownloader.DownloadFile(url, plain));
             Assert.True(File.Exists(plain));
 
-            long received = 0;
+            // WebClient may report the last progress after the download has ended.
+            var whole = new System.Threading.ManualResetEventSlim();
             object data = null;
             string async = Path.Combine(Data, "async", "a.dll");
-            FileDownloader.DownloadFileAsync(url, async, (sender, e, customData) => { received = e.BytesReceived; data = customData; }, null, 7);
+            FileDownloader.DownloadFileAsync(url, async, (sender, e, customData) =>
+            {
+                data = customData;
+                if (e.BytesReceived == new FileInfo(plain).Length)
+                {
+                    whole.Set();
+                }
+            }, null, 7);
             FileDownloader.Wait();
             Assert.True(FileDownloader.IsSuccess());
             Assert.Equal(new FileInfo(plain).Length, new FileInfo(async).Length);
-            Assert.Equal(new FileInfo(async).Length, received);
+            Assert.True(whole.Wait(10000));
             Assert.Equal(7, data);
 
             Assert.False(FileDownloader.DownloadFile(Server.Address + "files/missing.dll", Path.Combine(Data, "missing.dll")));
