@@ -206,6 +206,19 @@ namespace Subnautica.Tests
             Host.Invoke(action);
         }
 
+        /// <summary>
+        /// Creates a form on the UI thread and shows it, which runs its Load handler.
+        /// </summary>
+        public static T Show<T>() where T : Form, new()
+        {
+            return Run(() =>
+            {
+                var form = new T();
+                form.Show();
+                return form;
+            });
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return Run(() => (T)parent.Controls.Find(name, true).Single());

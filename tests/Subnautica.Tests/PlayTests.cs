@@ -26,7 +26,7 @@ namespace Subnautica.Tests
             // The game stand-in lies where Steam looks for it, beside the launcher.
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SubnauticaZero.exe"), Steam.GetGamePath(), true);
             Directory.CreateDirectory(Path.GetDirectoryName(Library));
-            Main = Ui.Run(() => { var form = new LauncherScreen(); form.Show(); return form; });
+            Main = Ui.Show<LauncherScreen>();
             PlayBtn = Ui.Find<Button>(Main, "PlayBtn");
         }
 

@@ -12,7 +12,7 @@ namespace Subnautica.Tests
         {
             Tools.SaveLanguageKey("tr");
             LoadLauncherState();
-            var screen = Ui.Run(() => { var form = new LauncherFolderScreen(); form.Show(); return form; });
+            var screen = Ui.Show<LauncherFolderScreen>();
 
             var languages = Ui.Find<ComboBox>(screen, "LanguageCmbx");
             Assert.Equal(new object[] { "English", "Türkçe" }, Ui.Run(() => new object[] { languages.Items[0], languages.Items[1] }));

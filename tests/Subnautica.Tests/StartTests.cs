@@ -12,7 +12,7 @@ namespace Subnautica.Tests
         [Fact]
         public void FirstScreenPreparesEverythingAndOpensTheMainWindow()
         {
-            var first = Ui.Run(() => { var form = new FirstScreen(); form.Show(); return form; });
+            var first = Ui.Show<FirstScreen>();
 
             Ui.WaitFor(() => !first.Visible);
             var main = Ui.Run(() => Application.OpenForms.OfType<LauncherScreen>().Last());

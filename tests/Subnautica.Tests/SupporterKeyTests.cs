@@ -16,7 +16,7 @@ namespace Subnautica.Tests
         {
             LoadLauncherState();
             File.WriteAllText(Paths.GetSupporterKeyPath(), "SAVED-KEY");
-            Screen = Ui.Run(() => { var form = new LauncherPatreonScreen(); form.Show(); return form; });
+            Screen = Ui.Show<LauncherPatreonScreen>();
             Input = Ui.Find<TextBox>(Screen, "PatreonScreenKeyInput");
         }
 

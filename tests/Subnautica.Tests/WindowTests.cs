@@ -16,7 +16,7 @@ namespace Subnautica.Tests
         public WindowTests()
         {
             LoadLauncherState();
-            Main = Ui.Run(() => { var form = new LauncherScreen(); form.Show(); return form; });
+            Main = Ui.Show<LauncherScreen>();
         }
 
         private void SelectTab(int index)
