@@ -2,7 +2,8 @@
 # Starts the launcher here with its stand-ins: builds, starts the server stand-in on 127.0.0.1,
 # lays out the Steam stand-in (folder and registry values) and the game folder with the launcher
 # beside SubnauticaZero.exe, puts the netsh stand-in first on PATH and runs the launcher under the
-# current display, or under xvfb-run where there is none. Everything lives in $RUN_DIR (.run).
+# current display, or under xvfb-run where there is none, until the last launcher started from the
+# run folder has ended. Everything lives in $RUN_DIR (.run).
 set -euo pipefail
 top=$(cd "$(dirname "$0")/.." && pwd)
 run="${RUN_DIR:-$top/.run}"
@@ -36,8 +37,14 @@ for _ in $(seq 50); do (exec 3<>"/dev/tcp/127.0.0.1/$port") 2>/dev/null && break
 export HOME="$run/home" MONO_REGISTRY_PATH="$run/registry" PATH="$top/stubs/netsh:$PATH"
 export LAUNCHER_API_URL="http://127.0.0.1:$port/"
 cd "$run/Game"
+# The launcher restarts itself (a language change), so wait until no launcher from here is left.
+launch() {
+  mono "$run/Game/Subnautica.Multiplayer.exe" || true # the launcher ends itself with Kill()
+  while pgrep -f "$run/Game/Subnautica.Multiplayer.exe" >/dev/null; do sleep 1; done
+}
 if [ -n "${DISPLAY:-}" ]; then
-  mono Subnautica.Multiplayer.exe
+  launch
 else
-  xvfb-run -a -s "-screen 0 1280x800x24" mono Subnautica.Multiplayer.exe
+  export run
+  xvfb-run -a -s "-screen 0 1280x800x24" bash -c "$(declare -f launch); launch"
 fi
