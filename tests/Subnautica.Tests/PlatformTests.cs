@@ -61,6 +61,17 @@ namespace Subnautica.Tests
             Assert.True(platform.UpdateAssembly());
             Assert.Equal("patched library", File.ReadAllText(platform.GetAssemblyFilePath()));
 
+            string game = platform.GetGamePath();
+            File.Move(game, game + ".moved");
+            try
+            {
+                Assert.Null(BasePlatform.GetPlatform());
+            }
+            finally
+            {
+                File.Move(game + ".moved", game);
+            }
+
             File.Delete(Path.Combine(Data, "Steam", "steamclient.dll"));
             Assert.Null(BasePlatform.GetPlatform());
         }

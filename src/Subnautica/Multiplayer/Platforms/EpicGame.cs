@@ -225,7 +225,7 @@ namespace Subnautica.Multiplayer.Platforms
             // of surrounding whitespace.
             foreach (string Value in Paths)
             {
-                RegistryKey Key = Registry.LocalMachine.OpenSubKey(Value);
+                using RegistryKey Key = Registry.LocalMachine.OpenSubKey(Value);
                 if (Key != null)
                 {
                     object InstallPath = Key.GetValue("AppDataPath");

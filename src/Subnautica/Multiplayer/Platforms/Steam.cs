@@ -34,9 +34,8 @@ namespace Subnautica.Multiplayer.Platforms
         /// </summary>
         public override bool IsExistsGame()
         {
-            // GetGamePath never returns null, so this is always true. GetPlatform therefore picks
-            // Steam whenever the Steam client is found.
-            return GetGamePath() != null;
+            // GetGamePath never returns null, so the executable itself must be there.
+            return File.Exists(GetGamePath());
         }
 
         /// <summary>
@@ -177,7 +176,7 @@ namespace Subnautica.Multiplayer.Platforms
             // InstallPath wins.
             foreach (string Value in Paths)
             {
-                RegistryKey Key = Registry.LocalMachine.OpenSubKey(Value);
+                using RegistryKey Key = Registry.LocalMachine.OpenSubKey(Value);
                 if (Key != null)
                 {
                     object InstallPath = Key.GetValue("InstallPath");
