@@ -39,7 +39,7 @@ namespace MaterialSkin
 
         public Color TextColor => theme == Themes.DARK ? Color.White : Color.FromArgb(33, 33, 33);
 
-        public void AddFormToManage(Form form)
+        public void AddFormToManage(MaterialForm form)
         {
             if (!Forms.Contains(form))
             {

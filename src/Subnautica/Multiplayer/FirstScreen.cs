@@ -13,7 +13,7 @@ namespace Subnautica.Multiplayer {
 		public FirstScreen() {
 			InitializeComponent();
 
-			Core.Theme.SetTheme(this);
+			Core.Theme.SetTheme(this, false);
 			InitializeConfig();
 		}
 
