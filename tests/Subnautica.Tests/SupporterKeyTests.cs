@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using Subnautica.API.Features;
@@ -35,6 +36,23 @@ namespace Subnautica.Tests
             Assert.Equal("Error: This supporter key is not valid.", SaveKey("NEW-KEY"));
             Assert.Equal("", Ui.Run(() => Input.Text));
             Assert.False(File.Exists(Paths.GetSupporterKeyPath()));
+        }
+
+        [Fact]
+        public void AKeyFileThatCannotBeRemovedIsReportedAndTheButtonFreed()
+        {
+            string path = Paths.GetSupporterKeyPath();
+            Process.Start("chattr", $"+i \"{path}\"").WaitForExit();
+            try
+            {
+                Assert.StartsWith("Error: Access to the path", SaveKey("NEW-KEY"));
+                Ui.WaitFor(() => Ui.Find<Button>(Screen, "PatreonScreenKeyBtn").Enabled);
+                Assert.Equal("SAVED-KEY", File.ReadAllText(path));
+            }
+            finally
+            {
+                Process.Start("chattr", $"-i \"{path}\"").WaitForExit();
+            }
         }
 
         [Fact]

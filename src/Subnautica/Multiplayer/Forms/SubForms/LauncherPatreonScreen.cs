@@ -39,7 +39,10 @@ namespace Subnautica.Multiplayer.Forms.SubForms
 
         private void PatreonScreenKeyBtn_Click(object sender, EventArgs e)
         {
-            // The online check runs off the UI thread so the form stays responsive.
+            // The button is disabled before the check starts, so a second click cannot start
+            // another check in parallel. The online check runs off the UI thread so the form
+            // stays responsive.
+            this.PatreonScreenKeyBtn.Enabled = false;
             Thread t = new Thread(AsyncSupporterKeyCheck);
             t.Start();
         }
@@ -47,47 +50,57 @@ namespace Subnautica.Multiplayer.Forms.SubForms
         private void AsyncSupporterKeyCheck()
         {
             // This runs on a worker thread, so control changes go through Invoke. The button stays
-            // disabled until the end of the method, so a second click cannot start another check
-            // in parallel.
+            // disabled until the end of the method, whatever the check throws.
             this.Invoke(new Action(() => { this.PatreonScreenKeyBtn.Enabled = false; }));
-            string path = Paths.GetSupporterKeyPath();
-            string key = this.PatreonScreenKeyInput.Text.Trim();
-            // An empty or whitespace-only key means remove the key. With no saved file, nothing
-            // happens and no message is shown.
-            if (key.IsNull())
+            try
             {
-                if (File.Exists(path))
+                string path = Paths.GetSupporterKeyPath();
+                string key = this.PatreonScreenKeyInput.Text.Trim();
+                // An empty or whitespace-only key means remove the key. With no saved file, nothing
+                // happens and no message is shown.
+                if (key.IsNull())
                 {
-                    File.Delete(path);
-                    this.RefreshApi();
-                    MessageBox.Show(ZeroLanguage.Get("APP_PATREON_KEY_REMOVE_SUCCESS"), ZeroLanguage.Get("APP_PROCESS_SUCCESS"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-            else
-            {
-                ApiCheckSupporterKeyDataFormat Result = Tools.CheckSupporterKey(key);
-                if (Result.IsError)
-                {
-                    // A rejected key also deletes any saved key. The status is refreshed only when
-                    // a file was actually removed.
                     if (File.Exists(path))
                     {
                         File.Delete(path);
                         this.RefreshApi();
+                        MessageBox.Show(ZeroLanguage.Get("APP_PATREON_KEY_REMOVE_SUCCESS"), ZeroLanguage.Get("APP_PROCESS_SUCCESS"), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
-                    this.Invoke(new Action(() => { this.PatreonScreenKeyInput.Text = ""; }));
-                    // ErrorMessage is itself a language key and is translated here.
-                    MessageBox.Show(ZeroLanguage.Get(Result.ErrorMessage), ZeroLanguage.Get("APP_PROCESS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
-                    // Overwrites any previously saved key.
-                    File.WriteAllText(path, key);
-                    this.RefreshApi();
-                    MessageBox.Show(ZeroLanguage.Get("APP_PATREON_PROCESS_SUCCESS"), ZeroLanguage.Get("APP_PROCESS_SUCCESS"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    ApiCheckSupporterKeyDataFormat Result = Tools.CheckSupporterKey(key);
+                    if (Result.IsError)
+                    {
+                        // A rejected key also deletes any saved key. The status is refreshed only when
+                        // a file was actually removed.
+                        if (File.Exists(path))
+                        {
+                            File.Delete(path);
+                            this.RefreshApi();
+                        }
+                        this.Invoke(new Action(() => { this.PatreonScreenKeyInput.Text = ""; }));
+                        // ErrorMessage is itself a language key and is translated here.
+                        MessageBox.Show(ZeroLanguage.Get(Result.ErrorMessage), ZeroLanguage.Get("APP_PROCESS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    else
+                    {
+                        // Overwrites any previously saved key.
+                        File.WriteAllText(path, key);
+                        this.RefreshApi();
+                        MessageBox.Show(ZeroLanguage.Get("APP_PATREON_PROCESS_SUCCESS"), ZeroLanguage.Get("APP_PROCESS_SUCCESS"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
             }
-            this.Invoke(new Action(() => { this.PatreonScreenKeyBtn.Enabled = true; }));
+            catch (Exception ex)
+            {
+                Log.Error($"AsyncSupporterKeyCheck Exception: {ex}");
+                MessageBox.Show(ex.Message, ZeroLanguage.Get("APP_PROCESS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                this.Invoke(new Action(() => { this.PatreonScreenKeyBtn.Enabled = true; }));
+            }
         }
 
         private void RefreshApi()
