@@ -216,21 +216,21 @@ namespace Subnautica.Multiplayer
                 BasePlatform platform = BasePlatform.GetPlatform();
                 if (platform == null)
                 {
-                    ShowPlayingErrorMessage(ZeroLanguage.Get("APP_INVALID_PLATFORM"));
+                    ShowPlayingErrorMessage("APP_INVALID_PLATFORM");
                     return;
                 }
 
                 // Platform çalışıyor mu;
                 if (!platform.IsRunningPlatform())
                 {
-                    ShowPlayingErrorMessage(ZeroLanguage.Get("APP_NOT_OPENED_PLATFORM"));
+                    ShowPlayingErrorMessage("APP_NOT_OPENED_PLATFORM");
                     return;
                 }
 
                 // Oyun zaten çalışıyor mu;
                 if (platform.IsRunningGame())
                 {
-                    ShowPlayingErrorMessage(ZeroLanguage.Get("APP_GAME_ALREADY_OPEN"));
+                    ShowPlayingErrorMessage("APP_GAME_ALREADY_OPEN");
                     return;
                 }
 
@@ -259,7 +259,7 @@ namespace Subnautica.Multiplayer
                         // Gerekli dosyalar indiriliyor. Netbird ise yükleniyor.
                         if (!DownloadDependencies())
                         {
-                            ShowPlayingErrorMessage(ZeroLanguage.Get("APP_DEPENDENCIES_ERROR"));
+                            ShowPlayingErrorMessage("APP_DEPENDENCIES_ERROR");
                             return;
                         }
 
@@ -290,7 +290,8 @@ namespace Subnautica.Multiplayer
             }
             catch (Exception ex)
             {
-                Log.Info($"AsyncPlay Exception: {ex.Message}");
+                Log.Error($"AsyncPlay Exception: {ex}");
+                ShowPlayingErrorMessage(ex.Message);
             }
             finally
             {
