@@ -224,6 +224,11 @@ namespace Subnautica.Multiplayer.Forms.SubForms
                                 {
                                     errorOutput = "TIMEOUT";
                                 }
+
+                                if (!process.HasExited)
+                                {
+                                    process.Kill();
+                                }
                             }
                         }
 
