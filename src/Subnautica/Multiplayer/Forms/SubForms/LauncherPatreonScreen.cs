@@ -49,9 +49,8 @@ namespace Subnautica.Multiplayer.Forms.SubForms
 
         private void AsyncSupporterKeyCheck()
         {
-            // This runs on a worker thread, so control changes go through Invoke. The button stays
-            // disabled until the end of the method, whatever the check throws.
-            this.Invoke(new Action(() => { this.PatreonScreenKeyBtn.Enabled = false; }));
+            // This runs on a worker thread, so control changes go through Invoke. The button, disabled
+            // by the click, stays disabled until the end of the method, whatever the check throws.
             try
             {
                 string path = Paths.GetSupporterKeyPath();
