@@ -67,7 +67,8 @@ namespace Subnautica.Tests
         }
 
         /// <summary>
-        /// Lays out the Steam client in the test's folder with the registry values it leaves.
+        /// Lays out the Steam client in the test's folder with the registry values it leaves, and
+        /// the game stand-in where Steam looks for it, beside the launcher.
         /// </summary>
         protected void SetSteam(bool running)
         {
@@ -77,6 +78,7 @@ namespace Subnautica.Tests
             File.WriteAllText(Path.Combine(steam, "steamclient.dll"), "steamclient");
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Valve\Steam", "InstallPath", steam);
             Registry.SetValue(@"HKEY_CURRENT_USER\SOFTWARE\Valve\Steam\ActiveProcess", "ActiveUser", running ? 1 : 0);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SubnauticaZero.exe"), new Multiplayer.Platforms.Steam().GetGamePath(), true);
         }
 
         private static LauncherServer.LauncherServer StartServer()

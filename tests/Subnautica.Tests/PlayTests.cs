@@ -23,8 +23,6 @@ namespace Subnautica.Tests
         {
             LoadLauncherState();
             SetSteam(true);
-            // The game stand-in lies where Steam looks for it, beside the launcher.
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SubnauticaZero.exe"), Steam.GetGamePath(), true);
             Directory.CreateDirectory(Path.GetDirectoryName(Library));
             Main = Ui.Show<LauncherScreen>();
             PlayBtn = Ui.Find<Button>(Main, "PlayBtn");
