@@ -172,7 +172,7 @@ namespace Subnautica.Multiplayer
 
         private void TrayNotifyIcon_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            Theme.BrintToFront(this, true);
+            Theme.BringToFront(this, true);
             TrayNotifyIcon.Visible = false;
         }
 
@@ -183,7 +183,7 @@ namespace Subnautica.Multiplayer
 
         private void TrayNotifyIconContextMenu_Show_Click(object sender, EventArgs e)
         {
-            Theme.BrintToFront(this, true);
+            Theme.BringToFront(this, true);
             TrayNotifyIcon.Visible = false;
         }
         #endregion
@@ -320,7 +320,7 @@ namespace Subnautica.Multiplayer
                     string filePath = Paths.GetLauncherGamePath(file.LocalPath, false);
                     string description = Path.GetFileName(filePath);
 
-                    if (IsFileExitsts(filePath))
+                    if (IsFileExists(filePath))
                     {
                         if (file.CheckVersion)
                         {
@@ -353,7 +353,7 @@ namespace Subnautica.Multiplayer
                         SetProgress(GetProgressPercent(), description, false);
                         FileDownloader.DownloadFileAsync(file.RemoteUrl, filePath, this.Client_DownloadProgressChanged, null, countId);
                         FileDownloader.Wait();
-                        if (FileDownloader.IsSuccess() && IsFileExitsts(filePath) && IsFileSizeSame(filePath, file.FileSize))
+                        if (FileDownloader.IsSuccess() && IsFileExists(filePath) && IsFileSizeSame(filePath, file.FileSize))
                         {
                             break;
                         }
@@ -365,7 +365,7 @@ namespace Subnautica.Multiplayer
                         retry++;
                     }
 
-                    if (!IsFileExitsts(filePath) || !IsFileSizeSame(filePath, file.FileSize))
+                    if (!IsFileExists(filePath) || !IsFileSizeSame(filePath, file.FileSize))
                         return false;
 
                     if (file.TempName is string tempName)
@@ -403,7 +403,7 @@ namespace Subnautica.Multiplayer
             return true;
         }
 
-        private bool IsFileExitsts(string filePath)
+        private bool IsFileExists(string filePath)
         {
             return File.Exists(filePath);
         }

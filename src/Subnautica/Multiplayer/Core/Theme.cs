@@ -71,12 +71,12 @@ namespace Subnautica.Multiplayer.Core
         }
 
         /// <summary>
-        /// When isNominize is false, minimizing and then restoring the window pushes it in front of
+        /// When isMinimized is false, minimizing and then restoring the window pushes it in front of
         /// other windows before focus is taken.
         /// </summary>
-        public static void BrintToFront(MaterialForm form, bool isNominize)
+        public static void BringToFront(MaterialForm form, bool isMinimized)
         {
-            if (!isNominize)
+            if (!isMinimized)
             {
                 form.WindowState = FormWindowState.Minimized;
             }
@@ -88,7 +88,7 @@ namespace Subnautica.Multiplayer.Core
             form.Activate();
         }
         
-        public static void BrintToFront(Form form)
+        public static void BringToFront(Form form)
         {
             form.WindowState = FormWindowState.Minimized;
             form.Show();
