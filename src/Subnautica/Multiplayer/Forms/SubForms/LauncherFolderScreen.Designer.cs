@@ -135,7 +135,7 @@ namespace Subnautica.Multiplayer.Forms.SubForms
             // DebuggingTimer
             // 
             this.DebuggingTimer.Interval = 1000;
-            this.DebuggingTimer.Tick += new System.EventHandler(this.logFileTimer_Tick);
+            this.DebuggingTimer.Tick += new System.EventHandler(this.DebuggingTimer_Tick);
             // 
             // LanguageCmbx
             // 

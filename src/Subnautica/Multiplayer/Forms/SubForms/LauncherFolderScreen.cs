@@ -62,10 +62,10 @@ namespace Subnautica.Multiplayer.Forms.SubForms
             string language = Tools.GetLanguage();
             for (int i = 0; i < Settings.Api.Response.Languages.Count; i++)
             {
-                var myItem = Settings.Api.Response.Languages.ElementAt(i);
-                LanguageCmbx.Items.Add(myItem.Value);
+                var languageItem = Settings.Api.Response.Languages.ElementAt(i);
+                LanguageCmbx.Items.Add(languageItem.Value);
 
-                if (myItem.Key == language)
+                if (languageItem.Key == language)
                 {
                     LanguageCmbx.SelectedIndex = i;
                 }
@@ -270,10 +270,10 @@ namespace Subnautica.Multiplayer.Forms.SubForms
             }));
         }
 
-        private void logFileTimer_Tick(object sender, EventArgs e)
+        private void DebuggingTimer_Tick(object sender, EventArgs e)
         {
             TimeCounter++;
-            CreateLogFileBtn.Text = ZeroLanguage.Get("APP_PLEASE_WAIT_TIME").Replace("{time}", TimeCounter.ToString()); ;
+            CreateLogFileBtn.Text = ZeroLanguage.Get("APP_PLEASE_WAIT_TIME").Replace("{time}", TimeCounter.ToString());
         }
 
         private bool IsFileSizeSame(string filePath, long fileSize)
@@ -295,7 +295,7 @@ namespace Subnautica.Multiplayer.Forms.SubForms
             if (!IsFormLoading)
             {
                 Tools.SaveLanguageKey(Settings.Api.Response.GetLanguageByIndex(LanguageCmbx.SelectedIndex));
-                System.Diagnostics.Process.Start(Application.ExecutablePath);
+                Process.Start(Application.ExecutablePath);
                 Application.Exit();
             }
         }
