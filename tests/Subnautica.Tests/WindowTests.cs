@@ -62,7 +62,7 @@ namespace Subnautica.Tests
         {
             SelectTab(2);
             var screen = LauncherPluginsScreen.GetInstance();
-            Ui.WaitFor(() => screen.panel7.Controls.Count == 2);
+            Ui.WaitFor(() => screen.PluginsPanel.Controls.Count == 2);
             Assert.Equal("Map Markers", Ui.Find<Label>(screen, "Name_map-markers").Text);
             Assert.Equal("Server Backup", Ui.Find<Label>(screen, "Name_server-backup").Text);
             Ui.WaitFor(() => Ui.Find<Label>(screen, "WaitTimeText_server-backup").Text.Contains(":"));

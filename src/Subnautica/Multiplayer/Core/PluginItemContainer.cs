@@ -28,7 +28,7 @@ namespace Subnautica.Multiplayer.Core
         private static Dictionary<string, Control> Controls { get; set; } = new Dictionary<string, Control>();
         /// <summary>
         /// Builds the row with every control but no texts. ReloadPluginItem fills in the texts and
-        /// UpdateReleaseTime sets visibility after the panel has been placed in panel7.
+        /// UpdateReleaseTime sets visibility after the panel has been placed in PluginsPanel.
         /// </summary>
         public static Panel CreatePluginItem(ApiDataPluginItem plugin,
             Action<object, EventArgs> installClick, Action<object, EventArgs> uninstallClick)
@@ -182,8 +182,8 @@ namespace Subnautica.Multiplayer.Core
             removeBtn.Location = new Point(PanelWidth - PanelSpaceLeft - 150, 35);
             removeBtn.Size = new Size(150, 25);
             removeBtn.Font = new Font("Nirmala UI", 9F, FontStyle.Bold, GraphicsUnit.Point);
-            removeBtn.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(220)))), ((int)(((byte)(53)))), ((int)(((byte)(69)))));
-            removeBtn.ForeColor = System.Drawing.Color.White;
+            removeBtn.BackColor = Color.FromArgb(220, 53, 69);
+            removeBtn.ForeColor = Color.White;
 
             removeBtn.FlatAppearance.BorderSize = 0;
 
@@ -326,7 +326,7 @@ namespace Subnautica.Multiplayer.Core
                 var eventLabel = GetLabel(plugin.UniqueId, "InstallInfoLabel");
                 var waitTimeInfoPanel = GetPanel(plugin.UniqueId, "WaitTimeInfoPanel");
                 var waitTimePanel = GetPanel(plugin.UniqueId, "WaitTimePanel");
-                var waitTimeInfoText = GetLabel(plugin.UniqueId, "WaitTimeText");
+                var waitTimeText = GetLabel(plugin.UniqueId, "WaitTimeText");
                 var downloadBtn = GetMaterialButton(plugin.UniqueId, "DownloadBtn");
                 var removeBtn = GetButton(plugin.UniqueId, "RemoveBtn");
 
@@ -382,7 +382,7 @@ namespace Subnautica.Multiplayer.Core
                     }
 
                     // The countdown text comes from the plugin and is replaced on every call.
-                    waitTimeInfoText.Text = plugin.GetLeftReleaseTime();
+                    waitTimeText.Text = plugin.GetLeftReleaseTime();
                 }
             }));
         }
@@ -420,15 +420,15 @@ namespace Subnautica.Multiplayer.Core
             // Keys are built the same way as the Name values set in CreatePluginItem, for example
             // "DownloadBtn_{UniqueId}". Renaming a control on either side breaks the lookup.
             string key = GetKey(name, uniqueId);
-            if (Controls.TryGetValue(key, out var controller))
+            if (Controls.TryGetValue(key, out var control))
             {
-                return controller;
+                return control;
             }
 
             // The first lookup result for a key is stored, even when Find returns null, and is
-            // never refreshed. The row must already be inside panel7 before the first
+            // never refreshed. The row must already be inside PluginsPanel before the first
             // ReloadPluginItem or UpdateReleaseTime call for that plugin.
-            Controls[key] = LauncherPluginsScreen.GetInstance().panel7.Controls.Find(key, true).FirstOrDefault();
+            Controls[key] = LauncherPluginsScreen.GetInstance().PluginsPanel.Controls.Find(key, true).FirstOrDefault();
 
             return Controls[key];
         }
@@ -448,8 +448,7 @@ namespace Subnautica.Multiplayer.Core
         /// </summary>
         private static int GetItemLocationX(int index)
         {
-            int x = PanelDefaultSpaceLeft + PanelSpaceLeft;
-            return x;
+            return PanelDefaultSpaceLeft + PanelSpaceLeft;
         }
 
         /// <summary>
@@ -458,9 +457,7 @@ namespace Subnautica.Multiplayer.Core
         /// </summary>
         private static int GetItemLocationY(int index)
         {
-            int y = PanelDefaultSpaceTop;
-            y += index * (PanelHeight + PanelSpaceTop);
-            return y;
+            return PanelDefaultSpaceTop + index * (PanelHeight + PanelSpaceTop);
         }
     }
 }

@@ -29,18 +29,18 @@ namespace Subnautica.Multiplayer.Forms.SubForms
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.panel7 = new Subnautica.Multiplayer.Core.Controls.CustomPanel();
+            this.PluginsPanel = new Subnautica.Multiplayer.Core.Controls.CustomPanel();
             this.ReleaseTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
-            // panel7
+            // PluginsPanel
             // 
-            this.panel7.AutoScroll = true;
-            this.panel7.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel7.Location = new System.Drawing.Point(0, 0);
-            this.panel7.Name = "panel7";
-            this.panel7.Size = new System.Drawing.Size(893, 441);
-            this.panel7.TabIndex = 0;
+            this.PluginsPanel.AutoScroll = true;
+            this.PluginsPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.PluginsPanel.Location = new System.Drawing.Point(0, 0);
+            this.PluginsPanel.Name = "PluginsPanel";
+            this.PluginsPanel.Size = new System.Drawing.Size(893, 441);
+            this.PluginsPanel.TabIndex = 0;
             // 
             // ReleaseTimer
             // 
@@ -52,7 +52,7 @@ namespace Subnautica.Multiplayer.Forms.SubForms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(893, 441);
-            this.Controls.Add(this.panel7);
+            this.Controls.Add(this.PluginsPanel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "LauncherPluginsScreen";
             this.Text = "LauncherPluginsScreen";
@@ -63,7 +63,7 @@ namespace Subnautica.Multiplayer.Forms.SubForms
 
         #endregion
 
-        public Subnautica.Multiplayer.Core.Controls.CustomPanel panel7;
+        public Subnautica.Multiplayer.Core.Controls.CustomPanel PluginsPanel;
         private System.Windows.Forms.Timer ReleaseTimer;
     }
 }

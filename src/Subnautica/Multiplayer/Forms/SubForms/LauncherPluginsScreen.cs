@@ -40,7 +40,7 @@ namespace Subnautica.Multiplayer.Forms.SubForms
                     continue;
                 }
 
-                panel7.Controls.Add(item);
+                PluginsPanel.Controls.Add(item);
                 PluginItemContainer.ReloadPluginItem(plugin);
 
                 if (!plugin.IsReleased())
