@@ -146,17 +146,17 @@ namespace Subnautica.Multiplayer.Platforms
                             continue;
                         }
 
-                        string Path = System.IO.Path.Combine(Json.InstallLocation.ToString(), "SubnauticaZero.exe");
+                        string GamePath = Path.Combine(Json.InstallLocation.ToString(), "SubnauticaZero.exe");
                         // The first manifest whose executable exists on disk wins, so a manifest
                         // pointing at a removed install is skipped.
-                        if (File.Exists(Path))
+                        if (File.Exists(GamePath))
                         {
-                            return Path.ToString();
+                            return GamePath;
                         }
                     }
-                    catch (Exception Exception)
+                    catch (Exception ex)
                     {
-                        Log.Error($"EpicGame -> GetGamePath -> Exception: {Exception}");
+                        Log.Error($"EpicGame -> GetGamePath -> Exception: {ex}");
                     }
                 }
             }
@@ -215,7 +215,7 @@ namespace Subnautica.Multiplayer.Platforms
         /// </summary>
         private string GetMainPath()
         {
-            List<string> Paths = new List<string>()
+            List<string> KeyPaths = new List<string>()
             {
                 @"SOFTWARE\Wow6432Node\Epic Games\EpicGamesLauncher",
                 @"SOFTWARE\Epic Games\EpicGamesLauncher"
@@ -223,9 +223,9 @@ namespace Subnautica.Multiplayer.Platforms
 
             // The Wow6432Node view is tried first. The first key holding AppDataPath wins, trimmed
             // of surrounding whitespace.
-            foreach (string Value in Paths)
+            foreach (string KeyPath in KeyPaths)
             {
-                using RegistryKey Key = Registry.LocalMachine.OpenSubKey(Value);
+                using RegistryKey Key = Registry.LocalMachine.OpenSubKey(KeyPath);
                 if (Key != null)
                 {
                     object InstallPath = Key.GetValue("AppDataPath");

@@ -85,13 +85,13 @@ namespace Subnautica.Multiplayer.Platforms
                 return null;
             }
 
-            string ManifestPath = Path.Combine(MainPath, "steam.exe");
-            if (!File.Exists(ManifestPath))
+            string ExecutablePath = Path.Combine(MainPath, "steam.exe");
+            if (!File.Exists(ExecutablePath))
             {
                 return null;
             }
 
-            return ManifestPath;
+            return ExecutablePath;
         }
 
         /// <summary>
@@ -131,7 +131,6 @@ namespace Subnautica.Multiplayer.Platforms
 
             string CoreAssemblyPath = Paths.GetLauncherGameCorePath("Assembly-CSharp.dll");
 
-            FileInfo AssemblyFileInfo = new FileInfo(AssemblyPath);
             FileInfo CoreAssemblyFileInfo = new FileInfo(CoreAssemblyPath);
             // There is no size check here: whenever the source exists, the target is overwritten.
             // Copy exceptions reach the caller.
@@ -166,7 +165,7 @@ namespace Subnautica.Multiplayer.Platforms
         /// </summary>
         private string GetMainPath()
         {
-            List<string> Paths = new List<string>()
+            List<string> KeyPaths = new List<string>()
             {
                 @"SOFTWARE\Valve\Steam",
                 @"SOFTWARE\Wow6432Node\Valve\Steam"
@@ -174,9 +173,9 @@ namespace Subnautica.Multiplayer.Platforms
 
             // Unlike Epic, the native view is tried before Wow6432Node. The first key holding
             // InstallPath wins.
-            foreach (string Value in Paths)
+            foreach (string KeyPath in KeyPaths)
             {
-                using RegistryKey Key = Registry.LocalMachine.OpenSubKey(Value);
+                using RegistryKey Key = Registry.LocalMachine.OpenSubKey(KeyPath);
                 if (Key != null)
                 {
                     object InstallPath = Key.GetValue("InstallPath");
