@@ -81,8 +81,8 @@ namespace Subnautica.Multiplayer
 
         private void InitializeLanguage()
         {
-            TrayNotifyIconContextMenu.Items[0].Text = ZeroLanguage.Get("APP_TRAY_LIST_SHOW");
-            TrayNotifyIconContextMenu.Items[2].Text = ZeroLanguage.Get("APP_LOGOUT");
+            TrayNotifyIconContextMenu_Show.Text = ZeroLanguage.Get("APP_TRAY_LIST_SHOW");
+            TrayNotifyIconContextMenu_Logout.Text = ZeroLanguage.Get("APP_LOGOUT");
 
             SideBarSettingsFolderTxt.Text = ZeroLanguage.Get("APP_SIDEBAR_SETTINGS_FOLDER");
             tabPageSettings.Text = ZeroLanguage.Get("APP_HEADER_SETTINGS");
@@ -97,7 +97,7 @@ namespace Subnautica.Multiplayer
 
         private void NavigationTabSelector_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (NavigationTabSelector.SelectedIndex == 0)
+            if (NavigationTabSelector.SelectedIndex == (int)MainMenuNavigationType.Play)
             {
                 PlayBtn.Visible = true;
             }
@@ -106,13 +106,13 @@ namespace Subnautica.Multiplayer
             switch (NavigationTabSelector.SelectedIndex)
             {
 
-                case 2:
+                case (int)MainMenuNavigationType.Plugins:
                     Theme.OpenSubForm(tabPagePlugins, FormType.LauncherMain_Plugins_Index);
                     break;
-                case 1:
+                case (int)MainMenuNavigationType.Patreon:
                     Theme.OpenSubForm(tabPagePatreon, FormType.LauncherMain_Patreon_Index);
                     break;
-                case 3:
+                case (int)MainMenuNavigationType.Settings:
                     Theme.OpenSubForm(SettingsSubFormPanel, FormType.LauncherMain_Settings_Folders);
                     // Ayarlar içeriğini ekrana getirmek için.
                     break;
