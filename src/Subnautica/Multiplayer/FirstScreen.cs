@@ -58,7 +58,7 @@ namespace Subnautica.Multiplayer {
 			}));
 
 			VersionType creditsPage = Tools.CheckCreditsPage();
-			if (creditsPage != default(VersionType)) {
+			if (creditsPage != VersionType.NewVersionNotFound) {
 				MessageBox.Show(ZeroLanguage.Get("APP_SERVER_CONNECTION_FAIL") + "\n0x003", ZeroLanguage.Get("APP_PROCESS_ERROR"), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				CloseForm();
 				return;
@@ -160,8 +160,7 @@ namespace Subnautica.Multiplayer {
 		}
 
 		private void CloseForm() {
-			Process p = Process.GetCurrentProcess();
-			p.Kill();
+			Process.GetCurrentProcess().Kill();
 		}
 	}
 }

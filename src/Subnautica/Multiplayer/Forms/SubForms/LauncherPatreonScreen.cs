@@ -22,9 +22,9 @@ namespace Subnautica.Multiplayer.Forms.SubForms
         private void InitializeFonts()
         {
             CustomFontTool.SetLabelFont(this.PatreonScreenKeyTxt, FontStyle.Bold, 11f, CustomFontTool.CustomFontType.Roboto);
-            CustomFontTool.SetLabelFont(this.PatreonScreenInfTxt, FontStyle.Bold, 09f, CustomFontTool.CustomFontType.Roboto);
-            CustomFontTool.SetLabelFont(this.DiscordServerLinkLbl, FontStyle.Bold, 09f, CustomFontTool.CustomFontType.Roboto);
-            CustomFontTool.SetLabelFont(this.PatreonScreenLinkTxt, FontStyle.Bold, 09f, CustomFontTool.CustomFontType.Roboto);
+            CustomFontTool.SetLabelFont(this.PatreonScreenInfTxt, FontStyle.Bold, 9f, CustomFontTool.CustomFontType.Roboto);
+            CustomFontTool.SetLabelFont(this.DiscordServerLinkLbl, FontStyle.Bold, 9f, CustomFontTool.CustomFontType.Roboto);
+            CustomFontTool.SetLabelFont(this.PatreonScreenLinkTxt, FontStyle.Bold, 9f, CustomFontTool.CustomFontType.Roboto);
         }
 
         private void LauncherPatreonScreen_Load(object sender, EventArgs e)
